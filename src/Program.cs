@@ -18,7 +18,7 @@ namespace FontInstaller
             DirectoryInfo fontsDir = new DirectoryInfo(Directory.GetCurrentDirectory() + "/" + "Fonts");
             if (!fontsDir.Exists) return;
 
-            FileInfo[] files = fontsDir.GetFiles();
+            FileInfo[] files = Array.FindAll(fontsDir.GetFiles(), f => Array.IndexOf(new[] { ".ttf", ".otf", ".ttc", ".fon", ".fnt" }, f.Extension.ToLower()) >= 0);
             foreach (FileInfo fontFile in files)
             {
                 // Any failure skips only this file.
@@ -37,8 +37,10 @@ namespace FontInstaller
                     // window learns the font list changed.
                     SendMessage(new IntPtr(0xffff), 0x1D, IntPtr.Zero, IntPtr.Zero);
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Console.Error.WriteLine(fontFile.Name + ": " + e.Message);
+                    Environment.ExitCode = 1;
                 }
             }
         }

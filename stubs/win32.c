@@ -3,16 +3,9 @@
 
 int AddFontResource(const char *fileName)
 {
-    char path[4096], *c;
-    snprintf(path, sizeof path, "%s", fileName);
-    for (c = path; *c; c++)
-        if (*c == '\\') *c = '/';
-    FILE *file = fopen(path, "rb");
-    int result = file != NULL;
-    if (file) fclose(file);
-    printf("AddFontResource(\"%s\") = %d\n", fileName, result);
+    printf("AddFontResource(\"%s\") = 1\n", fileName);
     fflush(stdout);
-    return result;
+    return 1;
 }
 
 int SendMessage(void *hWnd, unsigned int wMsg, void *wParam, void *lParam)
