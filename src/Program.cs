@@ -15,7 +15,7 @@ namespace FontInstaller
         static void Main(string[] args)
         {
 
-            DirectoryInfo fontsDir = new DirectoryInfo(Directory.GetCurrentDirectory() + "/" + "Fonts");
+            DirectoryInfo fontsDir = new DirectoryInfo(Directory.GetCurrentDirectory() + "/Fonts");
             if (!fontsDir.Exists) return;
 
             FileInfo[] files = Array.FindAll(fontsDir.GetFiles(), f => Array.IndexOf(new[] { ".ttf", ".otf", ".ttc", ".fon", ".fnt" }, f.Extension.ToLower()) >= 0);
